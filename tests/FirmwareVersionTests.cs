@@ -80,12 +80,13 @@ namespace IXVEVO.Tests
         public void VersionsOrderFieldByFieldWithAbsentFieldsFirst()
         {
             string[] ascending = { "1.2", "1.2.0", "1.2.1", "1.10", "1.10.0.0", "1.10.0.0.1" };
-            for (int i = 0; i < ascending.Length; i++)
+            FirmwareVersion[] versions = Array.ConvertAll(ascending, FirmwareVersion.Parse);
+            for (int i = 0; i < versions.Length; i++)
             {
-                for (int j = 0; j < ascending.Length; j++)
+                for (int j = 0; j < versions.Length; j++)
                 {
-                    FirmwareVersion a = FirmwareVersion.Parse(ascending[i]);
-                    FirmwareVersion b = FirmwareVersion.Parse(ascending[j]);
+                    FirmwareVersion a = versions[i];
+                    FirmwareVersion b = versions[j];
                     int expected = i.CompareTo(j);
                     Assert.Equal(expected, a.CompareTo(b));
                     Assert.Equal(expected, a.CompareTo((object)b));
@@ -96,9 +97,8 @@ namespace IXVEVO.Tests
                 }
             }
 
-            List<FirmwareVersion> list = new List<FirmwareVersion>();
-            for (int i = ascending.Length - 1; i >= 0; i--)
-                list.Add(FirmwareVersion.Parse(ascending[i]));
+            List<FirmwareVersion> list = new List<FirmwareVersion>(versions);
+            list.Reverse();
             list.Sort();
             Assert.Equal(ascending, list.ConvertAll(v => v.ToString()));
 
