@@ -495,12 +495,12 @@ namespace IXVEVO
             {
                 throw new ArgumentNullException("input");
             }
-            int a, b, c, d, e;
+            int major, minor, build, revision, optional;
 
             // Only 2 to 5 dot-separated parts are accepted, so "1" fails. Empty parts, as in
             // "1..2" or "1.2.", fail in TryParseComponent.
-            string[] ver_arr = input.Split('.');
-            int len = ver_arr.Length;
+            string[] parts = input.Split('.');
+            int len = parts.Length;
 
             if (len < 2 || len > 5)
             {
@@ -508,52 +508,52 @@ namespace IXVEVO
                 return false;
             }
             
-            if (!TryParseComponent(ver_arr[0], out a))
+            if (!TryParseComponent(parts[0], out major))
             {
                 result = null;
                 return false;
             }
-            if (!TryParseComponent(ver_arr[1], out b))
+            if (!TryParseComponent(parts[1], out minor))
             {
                 result = null;
                 return false;
             }
             if (len > 2)
             {
-                if (!TryParseComponent(ver_arr[2], out c))
+                if (!TryParseComponent(parts[2], out build))
                 {
                     result = null;
                     return false;
                 }
                 if (len > 3)
                 {
-                    if (!TryParseComponent(ver_arr[3], out d))
+                    if (!TryParseComponent(parts[3], out revision))
                     {
                         result = null;
                         return false;
                     }
                     if (len > 4)
                     {
-                        if (!TryParseComponent(ver_arr[4], out e))
+                        if (!TryParseComponent(parts[4], out optional))
                         {
                             result = null;
                             return false;
                         }
-                        result = new FirmwareVersion(a, b, c, d, e);
+                        result = new FirmwareVersion(major, minor, build, revision, optional);
                     }
                     else
                     {
-                        result = new FirmwareVersion(a, b, c, d);
+                        result = new FirmwareVersion(major, minor, build, revision);
                     }
                 }
                 else
                 {
-                    result = new FirmwareVersion(a, b, c);
+                    result = new FirmwareVersion(major, minor, build);
                 }
             }
             else
             {
-                result = new FirmwareVersion(a, b);
+                result = new FirmwareVersion(major, minor);
             }
             return true;
         }
