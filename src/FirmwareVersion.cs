@@ -399,9 +399,9 @@ namespace IXVEVO
         {
             // The cast to object avoids calling this operator recursively. Two nulls are equal,
             // and a null never equals an instance.
-            if ((((object)v1) == null))
+            if ((object)v1 == null)
             {
-                return (((object)v2) == null);
+                return (object)v2 == null;
             }
             return v1.Equals(v2);
         }
@@ -471,7 +471,7 @@ namespace IXVEVO
         public static FirmwareVersion Parse(string input)
         {
             // Only a null string throws. A malformed string returns null instead of throwing.
-            if ((input == null))
+            if (input == null)
             {
                 throw new ArgumentNullException("input");
             }
@@ -491,7 +491,7 @@ namespace IXVEVO
         /// <param name="result"></param>
         public static bool TryParse(string input, out FirmwareVersion result)
         {
-            if ((input == null))
+            if (input == null)
             {
                 throw new ArgumentNullException("input");
             }
